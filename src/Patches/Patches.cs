@@ -1,0 +1,20 @@
+using HarmonyLib;
+using UnityEngine;
+
+namespace EasyTreesy.Patches
+{
+    [HarmonyPatch(typeof(TreeBase), "Awake")]
+    public static class Patches
+    {
+        /// <summary>
+        /// Runs after TreeBase.Awake; health already at or below 0.0001 stays unchanged.
+        /// </summary>
+        private static void Postfix(ref TreeBase __instance)
+        {
+            if (__instance.m_health > 0.0001f)
+            {
+                __instance.m_health = 0.0001f;
+            }
+        }
+    }
+}
