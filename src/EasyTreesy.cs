@@ -1,11 +1,9 @@
 using BepInEx;
-using BepInEx.Configuration;
 using HarmonyLib;
 using UnityEngine;
 
 namespace EasyTreesy
 {
-    [BepInPlugin(PluginGUID, PluginName, PluginVersion)]
     internal class EasyTreesy : BaseUnityPlugin
     {
         public const string PluginGUID = "modmaker.EasyTreesy";
