@@ -82,4 +82,44 @@ public class PluginTests
         Press(KeyCode.PageDown);
         Assert.Equal(40f, Settings.PowerHit);
     }
+
+    [Fact]
+    public void TreeHealthFollowsOneShotTrees()
+    {
+        var tree = new GameObject().AddComponent<TreeBase>();
+        tree.m_health = 100f;
+        tree.Awake();
+        Assert.Equal(0.0001f, tree.m_health);
+        Settings.OneShotEnabled = false;
+        tree.m_health = 100f;
+        tree.Awake();
+        Assert.Equal(60f, tree.m_health);
+    }
+
+    /// <summary>Makes a log, with a Rigidbody where asked, and wakes it.</summary>
+    private static TreeLog WakeLog(bool withBody)
+    {
+        var gameObject = new GameObject();
+        if (withBody)
+            gameObject.AddComponent<Rigidbody>();
+        var log = gameObject.AddComponent<TreeLog>();
+        log.Awake();
+        return log;
+    }
+
+    [Fact]
+    public void TreeSinFlingsLogsWithABody()
+    {
+        Assert.Equal(default, WakeLog(true).m_body.velocity);
+        Settings.TreeSinEnabled = true;
+        Assert.Null(WakeLog(false).m_body);
+
+        var body = WakeLog(true).m_body;
+        Assert.Equal(new Vector3(36f, 0f, 48f), body.velocity);
+        // The spin is each of TreeSplosion's random numbers times -3, less the velocity.
+        var spin = body.angularVelocity + body.velocity;
+        Assert.InRange(spin.x / -3f, -1080f, 1079f);
+        Assert.InRange(spin.y / -3f, 10f, 359f);
+        Assert.InRange(spin.z / -3f, -1080f, 1079f);
+    }
 }

@@ -7,11 +7,12 @@ namespace EasyTreesy.Patches
     public static class Patches
     {
         /// <summary>
-        /// Runs after TreeBase.Awake; health already at or below 0.0001 stays unchanged.
+        /// Runs after TreeBase.Awake while One Shot Trees is on; health already at or below 0.0001
+        /// stays unchanged.
         /// </summary>
         private static void Postfix(ref TreeBase __instance)
         {
-            if (__instance.m_health > 0.0001f)
+            if (Settings.OneShotEnabled && __instance.m_health > 0.0001f)
             {
                 __instance.m_health = 0.0001f;
             }
