@@ -3,5 +3,5 @@ namespace HarmonyLib.Tools;
 
 public static class HarmonyFileLog
 {
-    public static bool Enabled { get; set; }
+    public static bool Enabled { get; }
 }
