@@ -74,13 +74,13 @@ public class PluginTests
         Press(KeyCode.PageDown);
         Assert.Equal(60f, Settings.PowerHit);
 
-        // Each clamp runs before the step, so the step still goes one past it.
-        Settings.PowerHit = 905f;
+        // A step stops at each limit.
+        Settings.PowerHit = 895f;
         Press(KeyCode.PageUp);
-        Assert.Equal(910f, Settings.PowerHit);
-        Settings.PowerHit = 45f;
+        Assert.Equal(900f, Settings.PowerHit);
+        Settings.PowerHit = 55f;
         Press(KeyCode.PageDown);
-        Assert.Equal(40f, Settings.PowerHit);
+        Assert.Equal(50f, Settings.PowerHit);
     }
 
     [Fact]

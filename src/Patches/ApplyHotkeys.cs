@@ -40,24 +40,24 @@ public static class ApplyHotkeys
         }
         if (Input.GetKeyDown(KeyCode.PageUp))
         {
-            if (Settings.PowerHit > Settings.PowerHitMax)
-                Settings.PowerHit = Settings.PowerHitMax;
             // Force changes only while TreeSin is on; each press adds PowerHitInc, so the default
             // 60 becomes 70.
             if (Settings.TreeSinEnabled)
             {
                 Settings.PowerHit = Settings.PowerHit + Settings.PowerHitInc;
+                if (Settings.PowerHit > Settings.PowerHitMax)
+                    Settings.PowerHit = Settings.PowerHitMax;
                 Configuration.notifyUser($"Odin has changed your tree hitting power to {Settings.PowerHit}!");
             }
         }
         if (Input.GetKeyDown(KeyCode.PageDown))
         {
-            if (Settings.PowerHit <= Settings.PowerHitMin)
-                Settings.PowerHit = Settings.PowerHitMin;
             // Lowering also requires TreeSin to be on.
             if (Settings.TreeSinEnabled)
             {
                 Settings.PowerHit = Settings.PowerHit - Settings.PowerHitInc;
+                if (Settings.PowerHit <= Settings.PowerHitMin)
+                    Settings.PowerHit = Settings.PowerHitMin;
                 Configuration.notifyUser($"Odin has changed your tree hitting power to {Settings.PowerHit}!");
             }
         }

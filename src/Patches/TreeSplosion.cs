@@ -8,12 +8,14 @@ namespace EasyTreesy.Patches;
 [HarmonyPatch(typeof(TreeLog), nameof(TreeLog.Awake))]
 public static class TreeSplosion
 {
+    // One generator for all logs: fresh ones made in the same tick would share a seed.
+    private static readonly System.Random random = new System.Random();
+
     [HarmonyPostfix]
     private static void Postfix(ref TreeLog __instance)
     {
         if (Settings.TreeSinEnabled)
         {
-            System.Random random = new System.Random();
             List<TreeLog> treeLogs = new List<TreeLog>();
             // Only a log that carries a Rigidbody is launched, so the list holds at most this one
             // log.
