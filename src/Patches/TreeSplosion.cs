@@ -19,27 +19,27 @@ public static class TreeSplosion
             List<TreeLog> treeLogs = new List<TreeLog>();
             // Only a log that carries a Rigidbody is launched, so the list holds at most this one
             // log.
-            if ((bool)__instance.GetComponent(typeof(Rigidbody)))
+            if (__instance.GetComponent(typeof(Rigidbody)))
             {
                 treeLogs.Add(__instance);
             }
 
             foreach (TreeLog treeLog in treeLogs)
             {
-                var yMin = random.Next(-1080, 1080);
-                var yMax = random.Next(10, 360);
-                var vel = random.Next(-1080, 1080);
-                var vel1 = default(Vector3);
-                var angVel1 = new Vector3(yMin, yMax, vel);
+                var spinX = random.Next(-1080, 1080);
+                var spinY = random.Next(10, 360);
+                var spinZ = random.Next(-1080, 1080);
+                var velocity = default(Vector3);
+                var spin = new Vector3(spinX, spinY, spinZ);
 
                 // Velocity is the camera's forward direction scaled by PowerHit, so a PowerHit of
                 // 60 gives speed 60 along the view.
-                vel1.x = GameCamera.instance.transform.forward.x * Settings.PowerHit;
-                vel1.y = GameCamera.instance.transform.forward.y * Settings.PowerHit;
-                vel1.z = GameCamera.instance.transform.forward.z * Settings.PowerHit;
+                velocity.x = GameCamera.instance.transform.forward.x * Settings.PowerHit;
+                velocity.y = GameCamera.instance.transform.forward.y * Settings.PowerHit;
+                velocity.z = GameCamera.instance.transform.forward.z * Settings.PowerHit;
 
-                treeLog.m_body.velocity = vel1;
-                treeLog.m_body.angularVelocity = (angVel1 - (vel1 + (angVel1 * 4f)));
+                treeLog.m_body.velocity = velocity;
+                treeLog.m_body.angularVelocity = (spin - (velocity + (spin * 4f)));
             }
         }
     }
