@@ -12,9 +12,9 @@ namespace EasyTreesy.Patches
         /// </summary>
         private static void Postfix(ref TreeBase __instance)
         {
-            if (Settings.OneShotEnabled && __instance.m_health > 0.0001f)
+            if (Settings.OneShotEnabled && __instance.m_health > TreeHealth.new_Health)
             {
-                __instance.m_health = 0.0001f;
+                __instance.m_health = TreeHealth.new_Health;
             }
         }
     }

@@ -13,5 +13,5 @@ public static class Settings
     /// <summary>
     /// With the default of 60, this is 50, one PowerHitInc below it.
     /// </summary>
-    public static float PowerHitMin = (PowerHitDefault - 10f);
+    public static float PowerHitMin = (PowerHitDefault - PowerHitInc);
 }
