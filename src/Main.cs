@@ -16,7 +16,7 @@ public class Main : BaseUnityPlugin
     public const string MODNAME = "EasyTreesyTreeSin";
     public const string AUTHOR = "BraviNex";
     public const string GUID = $"{AUTHOR}_{MODNAME}";
-    public const string VERSION = $"1.2.0.0";
+    public const string VERSION = "1.2.0.0";
     internal readonly ManualLogSource log;
     internal readonly Harmony harmony;
     internal readonly Assembly assembly;
